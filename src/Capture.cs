@@ -47,7 +47,8 @@ namespace ZenmeVan
         }
 
         /// <summary>
-        /// Each read re-enumerates the devices and reopens RvcLib device 0.
+        /// Each read re-enumerates the devices, closes the RvcLib instance of the read before and
+        /// reopens RvcLib device 0.
         /// </summary>
         public List<string> ListDeviceName
         {
@@ -62,7 +63,11 @@ namespace ZenmeVan
             List<string> ls = new List<string>();
             reltek8MDLL.RvcLib_Initialize(false, true);
             // Flash writes through dwDevInst, so it uses the instance opened here by the latest
-            // listing.
+            // listing; the one opened by the listing before is closed first.
+            if (dwDevInst != 0)
+            {
+                reltek8MDLL.UVC_Close(dwDevInst);
+            }
             dwDevInst = reltek8MDLL.UVC_Open(0);
             DsDevice[] capDevices = DsDevice.GetDevicesOfCat(FilterCategory.VideoInputDevice);
             if (capDevices.Length != 0)

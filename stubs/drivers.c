@@ -36,6 +36,12 @@ int UVC_Open(int index)
     return instances;
 }
 
+int UVC_Close(int devInst)
+{
+    logcall("UVC_Close %d", devInst);
+    return 1;
+}
+
 int UVC_I2CGenericWrite(int devInst, unsigned char slave, unsigned int length, const unsigned char *data)
 {
     char bytes[3 * 256] = "";

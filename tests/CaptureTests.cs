@@ -50,8 +50,12 @@ namespace ZenmeVan
         public void ListDeviceNameNamesTheUsbIdsOfEachDevice()
         {
             Devices(Known, NoUsb);
+            Capture cap = new Capture();
+            cap.GetListCamera();
+            string first = Calls().Last(call => call.StartsWith("UVC_Open")).Split(' ').Last();
 
-            Assert.Equal(new[] { "Cam 0(vid_064e&pid_998d)", "Cam 1()" }, new Capture().ListDeviceName);
+            Assert.Equal(new[] { "Cam 0(vid_064e&pid_998d)", "Cam 1()" }, cap.ListDeviceName);
+            Assert.Contains("UVC_Close " + first, Calls());
         }
 
         [Fact]
@@ -82,7 +86,7 @@ namespace ZenmeVan
             Assert.Equal(new[] {
                 "WinIO_WebcamFlashOn", "CAM_SetLEDOn", "UVC_I2CGenericWrite " + instance + " 0x66 01 a4", "SetSensorRegister 0x00 0x0000 0x41",
                 "WinIO_WebcamFlashOff", "CAM_SetLEDOff", "UVC_I2CGenericWrite " + instance + " 0x66 01 04", "SetSensorRegister 0x00 0x0000 0x00",
-            }, Calls().Where(call => !call.StartsWith("SetASICRegister") && !call.StartsWith("RvcLib_") && !call.StartsWith("UVC_Open")));
+            }, Calls().Where(call => !call.StartsWith("SetASICRegister") && !call.StartsWith("RvcLib_") && !call.StartsWith("UVC_Open") && !call.StartsWith("UVC_Close")));
         }
 
         [Fact]
