@@ -93,64 +93,64 @@ namespace ZenmeVan
         /// The first matching id wins and unknown paths return -1. The match is case-sensitive, so
         /// upper-case "VID_" paths are not recognised.
         /// </summary>
-        static int CameraDeviceIdCompare(string szDevicePatch)
+        static int CameraDeviceIdCompare(string szDevicePath)
         {
                     int camindex = -1;
 
-                    if (szDevicePatch.IndexOf("vid_058f&pid_3821") != -1)
+                    if (szDevicePath.IndexOf("vid_058f&pid_3821") != -1)
                      {
                          camindex = 0;
                      }
-                    else if (szDevicePatch.IndexOf("vid_058f&pid_3832") != -1)
+                    else if (szDevicePath.IndexOf("vid_058f&pid_3832") != -1)
                          {
                              camindex = -1;
                          }
-                    else if (szDevicePatch.IndexOf("vid_058f&pid_3841") != -1)
+                    else if (szDevicePath.IndexOf("vid_058f&pid_3841") != -1)
                      {
                          camindex = 0;
                      }
-                    else if (szDevicePatch.IndexOf("vid_2394&pid_1001") != -1)
+                    else if (szDevicePath.IndexOf("vid_2394&pid_1001") != -1)
                      {
                          camindex = 0;
                      }
-                    else if (szDevicePatch.IndexOf("vid_058f&pid_5608") != -1)
+                    else if (szDevicePath.IndexOf("vid_058f&pid_5608") != -1)
                      {
                          camindex = 0;
                      }
-                    else if (szDevicePatch.IndexOf("vid_058f&pid_3822") != -1)
+                    else if (szDevicePath.IndexOf("vid_058f&pid_3822") != -1)
                          {
                              camindex = 0;
                          }
-                    else if (szDevicePatch.IndexOf("vid_058f&pid_5650") != -1)
+                    else if (szDevicePath.IndexOf("vid_058f&pid_5650") != -1)
                          {
                              camindex = 1;
                          }
-                    else if (szDevicePatch.IndexOf("vid_058f&pid_3823") != -1)
+                    else if (szDevicePath.IndexOf("vid_058f&pid_3823") != -1)
                          {
                              camindex = 1;
                          }
-                    else if (szDevicePatch.IndexOf("vid_1e4e&pid_0109") != -1)
+                    else if (szDevicePath.IndexOf("vid_1e4e&pid_0109") != -1)
                      {
                          camindex = 1;
                      }
-                    else if (szDevicePatch.IndexOf("vid_2084&pid_0405") != -1)
+                    else if (szDevicePath.IndexOf("vid_2084&pid_0405") != -1)
                      {
                          camindex = 1;
                      }
-                    else if (szDevicePatch.IndexOf("vid_064e&pid_998d") != -1)
+                    else if (szDevicePath.IndexOf("vid_064e&pid_998d") != -1)
                          {
                              camindex = 2;
                          }
-                    else if (szDevicePatch.IndexOf("vid_064e&pid_992d") != -1)
+                    else if (szDevicePath.IndexOf("vid_064e&pid_992d") != -1)
                          {
                              camindex = 2;
                          }
-                    else if (szDevicePatch.IndexOf("vid_2084&pid_270d") != -1)
+                    else if (szDevicePath.IndexOf("vid_2084&pid_270d") != -1)
                      {
                          camindex = 1;
                      }
 
-                    else if (szDevicePatch.IndexOf("vid_1bcf&pid_2caa") != -1)
+                    else if (szDevicePath.IndexOf("vid_1bcf&pid_2caa") != -1)
                          {
                              // Initialises the Sunplus driver as a side effect of the id lookup;
                              // nothing else in this class calls SunplusCam_Init.
