@@ -194,10 +194,7 @@ namespace ZenmeVan
         //Fangtec
         public static int ALC_Initialization(int idx)
         {
-            int iReturnValue = 0;
-            // Passes the driver's result through unchanged.
-            iReturnValue = CamFlashDll.CAM_Initialization(idx);
-            return iReturnValue;
+            return CamFlashDll.CAM_Initialization(idx);
         }
 
         public static int ALC_UnInitialization()
