@@ -30,7 +30,7 @@ namespace ZenmeVan
         public static extern int UVC_Open(int index);
 
         [DllImport("RvcLib.dll", EntryPoint = "UVC_Close")]
-        public static extern int UVC_Close(int index);
+        public static extern int UVC_Close(int devInst);
 
 
         /// <summary>
